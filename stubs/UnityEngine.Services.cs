@@ -48,8 +48,12 @@ namespace UnityEngine
         public WWW(string url)
         {
             var uri = new Uri(url);
-            download = uri.IsFile ? Task.Run(() => File.ReadAllText(uri.LocalPath)) : new HttpClient().GetStringAsync(uri);
+            download = uri.IsFile ? read(uri.LocalPath) : new HttpClient().GetStringAsync(uri);
         }
+
+#pragma warning disable CS1998 // a local file is read at once; a failure lands in the task
+        static async Task<string> read(string path) => File.ReadAllText(path);
+#pragma warning restore CS1998
 
         public bool isDone => download.IsCompleted;
         public string text => download.IsCompletedSuccessfully ? download.Result : "";

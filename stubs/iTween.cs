@@ -42,6 +42,9 @@ public class iTween : MonoBehaviour
         tween.axes = new[] { "x", "y", "z" }.Select(args.ContainsKey).ToArray();
         for (int i = 0; i < 3; i++)
             if (tween.axes[i]) tween.to[i] = Convert.ToSingle(args["xyz".Substring(i, 1)]);
+        // Angles turn the short way.
+        if (kind == "rotate")
+            for (int i = 0; i < 3; i++) tween.to[i] = tween.from[i] + ((tween.to[i] - tween.from[i]) % 360 + 540) % 360 - 180;
         tween.time = args.ContainsKey("time") ? Convert.ToSingle(args["time"]) : Vector3.Distance(tween.from, tween.to) / Convert.ToSingle(args["speed"]);
         tween.pingPong = args["looptype"] is LoopType.pingPong;
         tween.onComplete = args["onComplete"] as string;
