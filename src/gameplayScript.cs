@@ -102,6 +102,7 @@ public class gameplayScript : MonoBehaviour
         index = 0;
         isGameOver = false;
         startGameFlag = false;
+        swipeDetectionFlag = true;
         PlayerFlightControl.instance.spaceShip = spaceCrafts[index];
         if (Application.internetReachability == NetworkReachability.NotReachable)
         {
@@ -134,6 +135,7 @@ public class gameplayScript : MonoBehaviour
 
     public void loadNextScene(string sceneName)
     {
+        UnityEngine.SceneManagement.SceneManager.LoadScene(sceneName);
     }
 
     public void buySpaceCraftBtn()
@@ -228,7 +230,7 @@ public class gameplayScript : MonoBehaviour
             UI_Manager.instance.rateUsBtn();
         }
 
-        StopCoroutine(videoBtnLifeTime());
+        StopCoroutine("videoBtnLifeTime");
         obj.SetActive(false);
         gameOverDialog.SetActive(true);
         // Forward flight runs toward negative z, so distance = -z / 10, rounded to a whole number,
@@ -275,10 +277,10 @@ public class gameplayScript : MonoBehaviour
             if (PlayerPrefs.GetInt("videoShowed") == 0)
             {
                 //show ad
-                StopCoroutine(videoBtnLifeTime());
+                StopCoroutine("videoBtnLifeTime");
                 secondChanceDialog.transform.GetChild(1).gameObject.GetComponent<Image>().fillAmount = 1;
                 secondChanceDialog.SetActive(true);
-                StartCoroutine(videoBtnLifeTime());
+                StartCoroutine("videoBtnLifeTime");
             }
             else
             {
@@ -577,7 +579,7 @@ public class gameplayScript : MonoBehaviour
         iTween.ScaleTo(gamePlayDistance.gameObject, iTween.Hash("x", 0.5f, "y", 0.5f, "time", 1.0f, "easeType", iTween.EaseType.easeOutElastic, "islocal", true));
         spaceCrafts[index].transform.localPosition = new Vector3(0, -3, 0);
         startGameFlag = true;
-        StartCoroutine(increasePlaneSpeed());
+        StartCoroutine("increasePlaneSpeed");
         foreach(var s in spaceCrafts)
         {
             // Removing the iTween components cancels any tweens still queued on the crafts before
@@ -706,7 +708,7 @@ public class gameplayScript : MonoBehaviour
         startGameFlag = true;
         // The baseline is reset so the new run's distance counts from this camera position.
         distanceDifference =int.Parse(string.Format("{0:0}", (secondaryCamera.transform.position.z / 10) * -1));
-        StartCoroutine(increasePlaneSpeed());
+        StartCoroutine("increasePlaneSpeed");
     }
 
 
@@ -734,7 +736,7 @@ public class gameplayScript : MonoBehaviour
         }
         yield return new WaitForSeconds(30);
         if (isGameOn && UI_Manager.instance.pauseFlag == false)
-            StartCoroutine(increasePlaneSpeed());
+            StartCoroutine("increasePlaneSpeed");
     }
     IEnumerator fun()
     {
@@ -788,7 +790,7 @@ public class gameplayScript : MonoBehaviour
         if (videoShowValue == 1)
         {
             //when videoShowValue=1,the user get a second chance hence start at that same theDistance
-            currentDistanceCovered = (secondaryCamera.transform.position.z / 10) * -1;
+            currentDistanceCovered = (secondaryCamera.transform.position.z / 10) * -1 - distanceDifference;
         }
         else
         {
@@ -803,7 +805,7 @@ public class gameplayScript : MonoBehaviour
         PlayerPrefs.SetInt("videoShowed", videoShowValue);
         secondChanceDialog.transform.GetChild(1).gameObject.GetComponent<Image>().fillAmount = 1;
         secondChanceDialog.SetActive(false);
-        StopCoroutine(increasePlaneSpeed());
+        StopCoroutine("increasePlaneSpeed");
         // A granted second chance keeps the ramped speed and turn speed. Otherwise both return to
         // their start values.
         if (ShowAdd.Instance.isSecondChanceGet==true)
@@ -867,7 +869,7 @@ public class gameplayScript : MonoBehaviour
         {
             UI_Manager.instance.pauseDialog.SetActive(false);
             spaceCrafts[index].SetActive(false);
-            StopCoroutine(instance.increasePlaneSpeed());
+            StopCoroutine("increasePlaneSpeed");
             instance.secondaryCamera.GetComponent<SmoothFollow>().enabled = false;
            
             PlayerPrefs.SetInt("myCurrentPoints", PlayerPrefs.GetInt("myCurrentPoints") +int.Parse(instance.pointsText.text));
