@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -24,5 +25,24 @@ public abstract class GameTest
     {
         foreach (var command in commands)
             Host.command(command);
+    }
+
+    // Launch, the intro, the selection screen, and a run of the first craft that has begun.
+    protected static void startRun()
+    {
+        Host.start();
+        run("wait 10", "select", "wait 1", "play", "wait 2");
+    }
+
+    protected static int meters(string label) => int.Parse(label.Split(' ')[0]);
+
+    protected static string output(params string[] commands)
+    {
+        var console = Console.Out;
+        var writer = new StringWriter();
+        Console.SetOut(writer);
+        try { run(commands); }
+        finally { Console.SetOut(console); }
+        return writer.ToString();
     }
 }
