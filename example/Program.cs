@@ -69,14 +69,16 @@ public static class Host
         PlayerLoop.RunFrame();
     }
 
-    // A button answers only while it is shown, enabled and interactable.
+    // A button answers only while it is shown, enabled and interactable. As in Unity, an exception
+    // in its handler is logged and the game goes on.
     static void click(GameObject button, Action handler)
     {
         var b = button.GetComponent<Button>();
-        if (button.activeInHierarchy && button.transform.lossyScale.x != 0 && b.enabled && b.interactable)
-            handler();
-        else
+        if (!button.activeInHierarchy || button.transform.lossyScale.x == 0 || !b.enabled || !b.interactable)
             Console.WriteLine("(" + button.name + " is not available)");
+        else
+            try { handler(); }
+            catch (Exception e) { Console.WriteLine(e.GetType().Name + ": " + e.Message); }
     }
 
     // The engine's trigger: the craft meets the nearest active one of these.

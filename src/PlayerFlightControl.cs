@@ -37,7 +37,6 @@ public class PlayerFlightControl : MonoBehaviour
         }
         else if (other.tag == "Hurdle")
         {
-            // restartBtn shows the colliding hurdle again.
             game.collidingHurdle = other.gameObject;
             other.gameObject.SetActive(false);
             game.explosionParticles.Play();
