@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's services (UnityEngine, UnityEngine.SceneManagement): PlayerPrefs in
 // a plain key=value file in the working directory, the network state, WWW for http and file URLs,
 // scene loading through the host, and audio, particles, animators and renderers that only keep their
-// state (clips and art are not played).
+// settings (sound, clips and art are not played).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -100,16 +100,14 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
+        public void Play() { }
+        public void Stop() { }
     }
 
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
+        public void Play() { }
+        public void Stop() { }
     }
 
     public class Animator : Behaviour
