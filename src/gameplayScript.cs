@@ -309,7 +309,7 @@ public class gameplayScript : MonoBehaviour
             //show results
             secondChanceDialog.SetActive(false);
             gameOverDialog.SetActive(true);
-            distanceCalculated.text = (int.Parse(string.Format("{0:0}", (secondaryCamera.transform.position.z / 10) * -1)) -distanceDifference) + " m";
+            distanceCalculated.text = (int.Parse(string.Format("{0:0}", (secondaryCamera.transform.position.z / 10) * -1))+Convert.ToInt32(currentDistanceCovered)-distanceDifference) + " m";
             var distanceCalculatedSplit = distanceCalculated.text.Split(' ');
             coinsCalculated.text = pointsText.text;
             var distance = int.Parse(distanceCalculatedSplit[0]);
@@ -805,6 +805,7 @@ public class gameplayScript : MonoBehaviour
         PlayerPrefs.SetInt("videoShowed", videoShowValue);
         secondChanceDialog.transform.GetChild(1).gameObject.GetComponent<Image>().fillAmount = 1;
         secondChanceDialog.SetActive(false);
+        StopCoroutine("videoBtnLifeTime");
         StopCoroutine("increasePlaneSpeed");
         // A granted second chance keeps the ramped speed and turn speed. Otherwise both return to
         // their start values.

@@ -45,26 +45,30 @@ public class GameOverTests : GameTest
     public void TheVideoContinuesTheRunKeepingDistancePointsAndSpeed()
     {
         startRun();
-        run("collect", "wait 3", "crash", "wait 2");
+        run("collect", "wait 3", "crash", "wait 11");
         var distance = meters(game.gamePlayDistance.text);
         run("watch");
         Assert.Equal(-120, game.planeSpeed);
         run("wait 4");
         Assert.True(game.isGameOn);
+        Assert.False(game.gameOverDialog.activeSelf);
         Assert.Equal("1", game.pointsText.text);
         Assert.InRange(meters(game.gamePlayDistance.text), distance, distance + 10);
     }
 
-    [Fact]
-    public void AfterTheSecondChanceTheNextCrashShowsTheResultsWithTheCarriedDistance()
+    [Theory]
+    [InlineData("online")]
+    [InlineData("offline")]
+    public void AfterTheSecondChanceTheNextCrashShowsTheResultsWithTheCarriedDistance(string network)
     {
         startRun();
-        run("wait 3", "crash", "wait 2", "watch", "wait 6");
+        run("wait 3", "crash", "wait 2", "watch", "wait 6", network);
         var distance = meters(game.gamePlayDistance.text);
         run("crash", "wait 2");
         Assert.False(game.secondChanceDialog.activeSelf);
         Assert.True(game.gameOverDialog.activeSelf);
         Assert.InRange(meters(game.distanceCalculated.text), distance, distance + 1);
+        Assert.Equal(meters(game.distanceCalculated.text), PlayerPrefs.GetInt("highScoreText"));
     }
 
     [Fact]
