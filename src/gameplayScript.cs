@@ -145,14 +145,14 @@ public class gameplayScript : MonoBehaviour
         int currentBalance = int.Parse(pointsText.text);
         // The price is the first space-separated word of the lock icon's text, so "500 points"
         // costs 500. A non-numeric first word throws FormatException.
-        var firstTextSplit = spaceCraftlockIcons[index].transform.GetChild(0).GetComponent<Text>().text.Split(' ');
-        var firstText = int.Parse(firstTextSplit[0]);
-        if(currentBalance>= firstText)
+        var priceTextSplit = spaceCraftlockIcons[index].transform.GetChild(0).GetComponent<Text>().text.Split(' ');
+        var price = int.Parse(priceTextSplit[0]);
+        if(currentBalance>= price)
         {
             SoundManager.instance.planeBuySound.Play();
             planeBuyParticles.Play();
             //plane is purchased 
-            currentBalance = currentBalance - firstText;
+            currentBalance = currentBalance - price;
             PlayerPrefs.SetInt("myCurrentPoints", currentBalance);
             pointsText.text = currentBalance.ToString();
             spaceCraftlockIcons[index].SetActive(false);
@@ -197,7 +197,7 @@ public class gameplayScript : MonoBehaviour
 
     }
 
-    IEnumerator showHighesrScoreImage()
+    IEnumerator showHighestScoreImage()
     {
         yield return new WaitForSeconds(0.5f);
         iTween.ScaleTo(highestScoreImage, iTween.Hash("x", 0.6f, "y", 0.6f, "time", 0.5f, "easeType", iTween.EaseType.easeOutElastic, "islocal", true));
@@ -247,7 +247,7 @@ public class gameplayScript : MonoBehaviour
             //Save New Distance ,having high score
             PlayerPrefs.SetInt("highScoreText", distance);
             distanceCalculated.GetComponent<Animator>().enabled = true;
-            StartCoroutine(showHighesrScoreImage());
+            StartCoroutine(showHighestScoreImage());
         }
         //Show results dialog
         iTween.ScaleTo(distanceCalculated.gameObject, iTween.Hash("x", 1, "y", 1, "time", 1.0f, "easeType", iTween.EaseType.easeOutElastic));
@@ -297,7 +297,7 @@ public class gameplayScript : MonoBehaviour
                     //Save New Distance ,having high score
                     PlayerPrefs.SetInt("highScoreText", distance);
                     distanceCalculated.GetComponent<Animator>().enabled = true;
-                    StartCoroutine(showHighesrScoreImage());
+                    StartCoroutine(showHighestScoreImage());
                 }
                 //Show results dialog
                 iTween.ScaleTo(distanceCalculated.gameObject, iTween.Hash("x", 1, "y", 1, "time", 1.0f, "easeType", iTween.EaseType.easeOutElastic));
@@ -318,7 +318,7 @@ public class gameplayScript : MonoBehaviour
                 //Save New Distance ,having high score
                 PlayerPrefs.SetInt("highScoreText", distance);
                 distanceCalculated.GetComponent<Animator>().enabled = true;
-                StartCoroutine(showHighesrScoreImage());
+                StartCoroutine(showHighestScoreImage());
             }
             //Show results dialog
             iTween.ScaleTo(distanceCalculated.gameObject, iTween.Hash("x", 1, "y", 1, "time", 1.0f, "easeType", iTween.EaseType.easeOutElastic));
@@ -667,7 +667,7 @@ public class gameplayScript : MonoBehaviour
         }
         // restartFlag is false only for the first run after launch. restartBtn sets it.
         if (!restartFlag)
-            StartCoroutine(fun());
+            StartCoroutine(startTheGame());
         else
         {
             StartCoroutine(againStartTheGame());
@@ -738,7 +738,7 @@ public class gameplayScript : MonoBehaviour
         if (isGameOn && UI_Manager.instance.pauseFlag == false)
             StartCoroutine("increasePlaneSpeed");
     }
-    IEnumerator fun()
+    IEnumerator startTheGame()
     {
         yield return new WaitForSeconds(1);
         secondaryCamera.GetComponent<Animator>().enabled = false;
@@ -900,7 +900,7 @@ public class gameplayScript : MonoBehaviour
     {
         // The dominant axis must beat both SWIPE_THRESHOLD (20 px by default) and the other axis.
         // For example, a delta of (30, 10) is a right swipe. Equal axes fire nothing.
-        if (verticalMove() > SWIPE_THRESHOLD && verticalMove() > horizontalValMove())
+        if (verticalMove() > SWIPE_THRESHOLD && verticalMove() > horizontalMove())
         {
             //check if the swipe is Up or Down
             if (fingerDown.y - fingerUp.y  > 0)//up swipe
@@ -916,7 +916,7 @@ public class gameplayScript : MonoBehaviour
         }
 
         //swipe left or right
-        else if (horizontalValMove() > SWIPE_THRESHOLD && horizontalValMove() > verticalMove())
+        else if (horizontalMove() > SWIPE_THRESHOLD && horizontalMove() > verticalMove())
         {
             if (fingerDown.x - fingerUp.x > 0)//Right swipe
             {
@@ -939,7 +939,7 @@ public class gameplayScript : MonoBehaviour
         return Mathf.Abs(fingerDown.y - fingerUp.y);
     }
 
-    float horizontalValMove()
+    float horizontalMove()
     {
         return Mathf.Abs(fingerDown.x - fingerUp.x  );
     }
