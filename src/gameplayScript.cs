@@ -88,8 +88,7 @@ public class gameplayScript : MonoBehaviour
         isGameOn = false;
         isUserRewarded = false;
         // GetInt returns 0 for a missing key, so a first launch shows "High Score 0 m".
-        int v=PlayerPrefs.GetInt("highScoreText");
-        highScoreText.text = "High Score " + v.ToString()+" m";
+        highScoreText.text = "High Score " + PlayerPrefs.GetInt("highScoreText") + " m";
         // index still holds its default 0 here, so the first craft in the list is always recorded
         // as owned.
         PlayerPrefs.SetInt(spaceCrafts[index].name, 1);
@@ -159,7 +158,7 @@ public class gameplayScript : MonoBehaviour
             PlayerPrefs.SetInt(spaceCrafts[index].name,1);
             // Scale is reset to zero so the next warningDialogCoroutine grows the panel from
             // nothing.
-            warningDialog.transform.GetChild(0).transform.localScale = new Vector3(0,0,0);
+            warningDialog.transform.GetChild(0).localScale = new Vector3(0,0,0);
             warningDialog.SetActive(false);
             gamePlayButtons[0].GetComponent<Image>().sprite = playBtnSprite;
         }
@@ -167,7 +166,7 @@ public class gameplayScript : MonoBehaviour
         {
             //Pop notification of Failure
             SoundManager.instance.buyingExcuseSound.Play();
-            warningDialog.transform.GetChild(0).transform.localScale = new Vector3(0, 0, 0);
+            warningDialog.transform.GetChild(0).localScale = new Vector3(0, 0, 0);
             warningDialog.SetActive(false);
             pointsExcuseDialog.SetActive(true);
             //Code to Vibrate
@@ -455,7 +454,7 @@ public class gameplayScript : MonoBehaviour
         iTween.MoveTo(spaceCrafts[index], iTween.Hash("x", 12, "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
         // The next button is disabled at the last index, which keeps index inside spaceCrafts.
         index += 1;
-        iTween.MoveTo(spaceCrafts[(index)], iTween.Hash("x", 0, "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
+        iTween.MoveTo(spaceCrafts[index], iTween.Hash("x", 0, "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
         if (index == spaceCrafts.Count-1)
         {
             nextBtn.interactable = false;
@@ -467,9 +466,9 @@ public class gameplayScript : MonoBehaviour
         }
         // enginesSound is indexed in parallel with spaceCrafts, so both lists need the same count
         // and order.
-        SoundManager.instance.enginesSound[(index)].Play();
-        PlayerFlightControl.instance.spaceShip = spaceCrafts[(index)];
-        StartCoroutine(activePlayBtn(spaceCrafts[(index)]));
+        SoundManager.instance.enginesSound[index].Play();
+        PlayerFlightControl.instance.spaceShip = spaceCrafts[index];
+        StartCoroutine(activePlayBtn(spaceCrafts[index]));
     }
     public void backBtnFun()
     {
@@ -478,7 +477,7 @@ public class gameplayScript : MonoBehaviour
         gamePlayButtons[0].GetComponent<Button>().enabled = false;
         iTween.MoveTo(spaceCrafts[index], iTween.Hash("x", -12, "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
         index -= 1;
-        iTween.MoveTo(spaceCrafts[(index)], iTween.Hash("x", 0, "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
+        iTween.MoveTo(spaceCrafts[index], iTween.Hash("x", 0, "time", 0.5f, "easeType", iTween.EaseType.linear, "islocal", true));
         if (index == 0)
         {
             backBtn.interactable = false;
@@ -489,8 +488,8 @@ public class gameplayScript : MonoBehaviour
         {
             s.Stop();
         }
-        SoundManager.instance.enginesSound[(index)].Play();
-        PlayerFlightControl.instance.spaceShip = spaceCrafts[(index)];
+        SoundManager.instance.enginesSound[index].Play();
+        PlayerFlightControl.instance.spaceShip = spaceCrafts[index];
         StartCoroutine(activePlayBtn(spaceCrafts[index]));
     }
 
@@ -535,9 +534,9 @@ public class gameplayScript : MonoBehaviour
             {
                 s.Stop();
             }
-            SoundManager.instance.enginesSound[(index)].Play();
+            SoundManager.instance.enginesSound[index].Play();
 
-            PlayerFlightControl.instance.spaceShip = spaceCrafts[(index)];
+            PlayerFlightControl.instance.spaceShip = spaceCrafts[index];
             platformGeneratorPoint.SetActive(true);
             ObjectPooler.SetActive(true);
             foreach (var s in gamePlayButtons)
@@ -574,7 +573,7 @@ public class gameplayScript : MonoBehaviour
         spaceCrafts[index].transform.GetChild(4).gameObject.GetComponent<SpriteRenderer>().enabled = true;
         planeController.SetActive(true);
         // From here the points label shows run points, not the saved balance.
-        pointsText.text = 0.ToString();
+        pointsText.text = "0";
         iTween.ScaleTo(gamePlayButtons[5], iTween.Hash("x", 1, "y", 1, "time", 1.0f, "easeType", iTween.EaseType.easeOutElastic, "islocal", true));
         iTween.ScaleTo(gamePlayDistance.gameObject, iTween.Hash("x", 0.5f, "y", 0.5f, "time", 1.0f, "easeType", iTween.EaseType.easeOutElastic, "islocal", true));
         spaceCrafts[index].transform.localPosition = new Vector3(0, -3, 0);
@@ -656,7 +655,7 @@ public class gameplayScript : MonoBehaviour
     }
     void nowStartDrive()
     {
-        SoundManager.instance.enginesSound[(index)].Play();
+        SoundManager.instance.enginesSound[index].Play();
         Debug.Log("Inside Other Function");
         // spaceCraftObject jumps to the craft, then every craft is parented under it, so moving
         // spaceCraftObject carries them all.
@@ -692,7 +691,7 @@ public class gameplayScript : MonoBehaviour
         // reward flag.
         if (restartFlag&& !isUserRewarded)
         {
-            pointsText.text = 0.ToString();
+            pointsText.text = "0";
         }
         if(isUserRewarded)
         {
@@ -826,7 +825,7 @@ public class gameplayScript : MonoBehaviour
         RenderSettings.skybox = skyBoxes[randomValue];
         spaceCrafts[index].transform.position = new Vector3(0, 25, 12);
         secondaryCamera.transform.position = new Vector3(0, 25, -6);
-        Destroy((PlatformGenerator.instance.previousHurdle));
+        Destroy(PlatformGenerator.instance.previousHurdle);
         Destroy(GameObject.Find("PreviousHurdle"));
         spaceCrafts[index].transform.localRotation = Quaternion.EulerAngles(0, 0, 0);
         restartFlag = true;
@@ -835,10 +834,10 @@ public class gameplayScript : MonoBehaviour
         gamePlayButtons[5].transform.localScale = new Vector3(0, 0, 0);
         gamePlayButtons[4].transform.localScale = new Vector3(0, 0, 0);
         //enable the colliding  hurdle
-        if(!(collidingHurdle == null))
+        if(collidingHurdle != null)
             collidingHurdle.SetActive(true);
-        int childCount = (PlatformGenerator.instance.hurdleCloneObject.transform.childCount);
-        int pointChildCount = (PlatformGenerator.instance.pointCloneObject.transform.childCount);
+        int childCount = PlatformGenerator.instance.hurdleCloneObject.transform.childCount;
+        int pointChildCount = PlatformGenerator.instance.pointCloneObject.transform.childCount;
         // Hides every spawned hurdle and point under the generator's clone parents.
         for (int i = 0; i < childCount; i++)
         {
